@@ -186,6 +186,6 @@ public class GameController: MonoBehaviour {
 				}
 			}	
 		}	
-		return 0;
+		return levelscoresList.Count - 1;
 	}
 }
