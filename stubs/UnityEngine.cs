@@ -40,17 +40,21 @@ namespace UnityEngine
 	public static class PlayerPrefs
 	{
 		static readonly string path = Path.Combine (AppContext.BaseDirectory, "PlayerPrefs.txt");
-		static Dictionary<string, int> Load () => File.Exists (path)
+		// Read once; each change is written through to the file.
+		static readonly Dictionary<string, int> prefs = File.Exists (path)
 			? File.ReadAllLines (path).Select (l => l.Split ('=')).ToDictionary (p => p[0], p => int.Parse (p[1]))
 			: new Dictionary<string, int> ();
-		public static int GetInt (string key, int defaultValue) => Load ().TryGetValue (key, out int value) ? value : defaultValue;
+		public static int GetInt (string key, int defaultValue) => prefs.TryGetValue (key, out int value) ? value : defaultValue;
 		public static void SetInt (string key, int value)
 		{
-			var prefs = Load ();
 			prefs[key] = value;
 			File.WriteAllLines (path, prefs.Select (p => p.Key + "=" + p.Value));
 		}
-		public static void DeleteAll () => File.Delete (path);
+		public static void DeleteAll ()
+		{
+			prefs.Clear ();
+			File.Delete (path);
+		}
 	}
 
 	public class WaitForSeconds
