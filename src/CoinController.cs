@@ -2,11 +2,11 @@ using UnityEngine;
 
 public class CoinController : MonoBehaviour
 {
-	private bool isHited;
+	private bool isHit;
 	// Use this for initialization
 	void Start ()
 	{
-		isHited = false;
+		isHit = false;
 	}
 	
 	// Update is called once per frame
@@ -18,10 +18,10 @@ public class CoinController : MonoBehaviour
 	{
 		// Guards against counting one coin twice if Hit is called again before the deferred
 		// Destroy takes effect.
-		if (isHited) {
+		if (isHit) {
 			return;
 		}
-		isHited = true;
+		isHit = true;
 		AddCoin ();
 	}
 

@@ -78,13 +78,13 @@ public class GameController: MonoBehaviour {
 	}
 
 	GameObject GetObject () {
-		GameObject[] objs = CurretnList ();
+		GameObject[] objs = CurrentList ();
 		// The upper bound is exclusive, so every entry can be picked. Each level pool must be
 		// non-empty.
 		return objs [Random.Range (0, objs.Length)];
 	}
 
-	GameObject[] CurretnList() {
+	GameObject[] CurrentList() {
 
 		int level = CurrentLevel();
 	

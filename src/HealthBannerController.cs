@@ -14,7 +14,7 @@ public class HealthBannerController : MonoBehaviour {
 	/// <summary>
 	/// Starts at -1 so the first comparison with the stored health level always differs.
 	/// </summary>
-	private int heathNum = -1;
+	private int healthNum = -1;
 	// Use this for initialization
 	void Start () {
 		SetActiveHeartIconsWhenStart ();
@@ -39,13 +39,13 @@ public class HealthBannerController : MonoBehaviour {
 	}
 
 	void SetActiveHeartIconsWhenStart(){
-		if (heathNum != PLAYER_PROFILLERS.GetHealthLevel ()) {
-			heathNum = PLAYER_PROFILLERS.GetHealthLevel ();
+		if (healthNum != PLAYER_PROFILLERS.GetHealthLevel ()) {
+			healthNum = PLAYER_PROFILLERS.GetHealthLevel ();
 			for (int i = 0; i < hearts.Count; i++) {
-				hearts [i].SetActive (i < heathNum);
+				hearts [i].SetActive (i < healthNum);
 				// Backgrounds are set once from the stored health level. heartsBgs needs at least
 				// as many entries as hearts.
-				heartsBgs [i].SetActive (i < heathNum);
+				heartsBgs [i].SetActive (i < healthNum);
 			}
 		}
 	}

@@ -55,17 +55,17 @@ public class playerSpritsController : MonoBehaviour {
     /// Shows only the matching form and hides the other four; all five fields must be assigned,
     /// since a null entry throws when reached.
     /// </summary>
-    void Active(Transform acti)
+    void Active(Transform activeState)
     {
-        foreach(var i in states)
+        foreach(var state in states)
         {
-            if(i == acti)
+            if(state == activeState)
             {
-                i.gameObject.SetActive(true);
+                state.gameObject.SetActive(true);
             }
             else
             {
-                i.gameObject.SetActive(false);
+                state.gameObject.SetActive(false);
             }
         }
     }

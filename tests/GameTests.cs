@@ -71,7 +71,7 @@ public class GameTests
 		for (int i = 1; i <= 12; i++) {
 			typeof (GameController).GetField ("objectsLevel" + i).SetValue (controller, new GameObject[i]);
 		}
-		var list = typeof (GameController).GetMethod ("CurretnList", BindingFlags.Instance | BindingFlags.NonPublic).Invoke (controller, null);
+		var list = typeof (GameController).GetMethod ("CurrentList", BindingFlags.Instance | BindingFlags.NonPublic).Invoke (controller, null);
 		Assert.Same (typeof (GameController).GetField ("objectsLevel" + pool).GetValue (controller), list);
 	}
 
