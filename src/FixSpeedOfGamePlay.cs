@@ -27,9 +27,8 @@ public class FixSpeedOfGamePlay : MonoBehaviour {
 		if (currentLevel > 22) {
 			
 			// Example: level 30 gives 1.1 + 0.0005 * 8 = 1.104.
-			player.timescale = (baseTimeScale) + 0.0005f * (currentLevel-22);
+			player.timescale = baseTimeScale + 0.0005f * (currentLevel-22);
 
-			float currentSpeed = Time.timeScale;
 			// Time.timeScale is only overwritten while powerCount is below 3.
 			if (player.instance.powerCount < 3) {
 				Time.timeScale = player.timescale;

@@ -37,7 +37,6 @@ public class GameController: MonoBehaviour {
 		
 		// The play count is incremented before the check, so it already includes this session.
 		PLAYER_PROFILLERS.Add_TIME_PLAY(1);
-		staticSpeed.scrollingSpeed = new Vector3 (0, 0, 0);
 		staticSpeed.scrollingSpeed = new Vector3 (0,-30,0);
 		// Ads start only after more than 5 plays. When an interstitial is shown at 1.6 s, the
 		// first spawn waits until 4.1 s instead of 2.5 s.
@@ -72,7 +71,7 @@ public class GameController: MonoBehaviour {
 			Invoke ("hideUiCam", 0.5f);
 			return;
 		}
-		GameObject g =  ((GameObject)Instantiate (GetObject ()));
+		GameObject g = Instantiate (GetObject ());
 		// Spawned objects are parented here so they go away along with the controller.
 		g.transform.parent = transform;
 	}

@@ -52,9 +52,8 @@ public class HealthBannerController : MonoBehaviour {
 
 	void SetActiveHeartIconsUpdate(){
 		for (int i = 0; i < hearts.Count; i++) {
-			int healthNow = player.health;
 			// Foreground hearts follow the live player health.
-			hearts[i].SetActive (i < healthNow);
+			hearts[i].SetActive (i < player.health);
 		}
 	}
 }
